@@ -1,0 +1,6 @@
+namespace Core.Enitites
+{
+    public class IOSimple : IObject
+    {
+    }
+}

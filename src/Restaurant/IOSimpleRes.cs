@@ -1,0 +1,8 @@
+using Core.Enitites;
+
+namespace Restaurant
+{
+	public class IOSimpleRes : IOSimple
+	{
+	}
+}
