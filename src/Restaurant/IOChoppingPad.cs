@@ -24,7 +24,7 @@ namespace Restaurant
 
 		public override bool OnHandleInteractee(IObject interactee)
 		{
-			// One child is allowed before the pad counts as occupied.
+			// The pad holds one item at a time.
 			if (IsOccupied())
 			{
 				return false;
@@ -91,7 +91,7 @@ namespace Restaurant
 
 		private bool IsOccupied()
 		{
-			if (transform.childCount > 1)
+			if (transform.childCount > 0)
 			{
 				return true;
 			}

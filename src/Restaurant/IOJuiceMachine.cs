@@ -54,8 +54,8 @@ namespace Restaurant
 				newPos = transform.InverseTransformPoint(liquidCarrier.PositionAfterSettingBottom(newPos.y));
 				newPos.x = baseLine.x;
 				newPos.z = baseLine.z;
-				// Docks the carrier at baseLine in this machine's local space.
-				liquidCarrier.MoveTo(new Vector3(baseLine.x, baseLine.y, baseLine.z), null, true);
+				// Docks the carrier with its bottom on baseLine, in this machine's local space.
+				liquidCarrier.MoveTo(newPos, null, true);
 
 				return true;
 			}

@@ -69,9 +69,10 @@ namespace Restaurant
                 {
                     waterFall.SetActive(true);
                     soundObj.SetActive(true);
-                    // Every carrier overlapping the lid gets one FillLiquid call per update.
+                    // Only the nearest carrier under the lid is filled.
                     liquidCarrier.FillLiquid(this,1);
                     counter = 0;
+                    break;
                 }
                 else
                 {
