@@ -10,7 +10,7 @@ using UnityEngine;
 /// Plays gesture lines as a finger on the screen: it sets the mouse and runs the frames.
 /// tap A | drag A B | hold A B SECONDS | wait SECONDS | call A METHOD [ARGS] | show
 /// A and B name objects, of the shown scene first; B may also be a point "x,y". A hold keeps the finger
-/// down on B until the next gesture; a drag of the held object goes on from there.
+/// down on B until the next gesture; a hold or drag of the held object goes on from there.
 /// </summary>
 public class Host
 {
@@ -54,8 +54,11 @@ public class Host
                 Frames(SettleSeconds, false);
                 break;
             case "hold":
-                LetGo();
-                Press(words[1]);
+                if (held != words[1])
+                {
+                    LetGo();
+                    Press(words[1]);
+                }
                 Move(Point(words[2]));
                 Frames(Number(words[3]), true);
                 held = words[1];

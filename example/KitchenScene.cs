@@ -66,8 +66,8 @@ public static class KitchenScene
         bottle.liquidColor = Color.red;
         bottle.rotate = new Vector3(0, 0, 150);
         bottle.waterFallZ = 30;
-        bottle.flowAnimation = new Vector3(0, 1.1f, 0);
-        Add("LidCollider", bottle.transform, 0, 0.9f, 0, 1, 0.4f);
+        bottle.flowAnimation = new Vector3(0, 1.4f, 0);
+        Add("LidCollider", bottle.transform, 0, 1.4f, 0, 0.6f, 0.4f);
 
         Glass("Glass", room, 0);
         Glass("Glass2", room, 0.6f);

@@ -89,7 +89,7 @@ public class PointerTests : KitchenTest
         Transform waterfall = bottle.transform.Find("waterfall(Clone)");
         Transform sound = bottle.transform.Find("Sound");
 
-        Play("hold Bottle 0.55,0 0.5");
+        Play("hold Bottle 0.85,0 0.5");
         Assert.True(bottle.transform.rotation == Quaternion.Euler(bottle.rotate));
         Assert.True(Get<BoxCollider2D>("LidCollider").enabled);
         Assert.True(waterfall.gameObject.activeSelf);
@@ -98,7 +98,11 @@ public class PointerTests : KitchenTest
         Assert.Equal(bottle.liquidColor, Get<IOGlass>("Glass").transform.Find("filler").GetComponent<SpriteRenderer>().color);
         Assert.Equal(new Color(0, 0, 0, 0), Get<IOGlass>("Glass2").transform.Find("filler").GetComponent<SpriteRenderer>().color);
 
-        Play("drag Bottle 0.55,0");
+        Play("hold Bottle 0.5,2.5 2");
+        Assert.False(waterfall.gameObject.activeSelf);
+        Assert.False(sound.gameObject.activeSelf);
+
+        Play("drag Bottle 0.85,0");
         Assert.True(bottle.transform.rotation == Quaternion.identity);
         Assert.False(Get<BoxCollider2D>("LidCollider").enabled);
         Assert.False(waterfall.gameObject.activeSelf);

@@ -52,8 +52,8 @@ namespace Restaurant
 
 			if (correctGroundedPos != Vector3.zero)
 			{
-				// Depth follows the item's bottom edge through GetZOrder.
-				correctGroundedPos.z = GetZOrder(interactee.Bottom);
+				// Depth follows the item's corrected bottom edge through GetZOrder.
+				correctGroundedPos.z = GetZOrder(interactee.Bottom + correctGroundedPos.y - interactee.Position.y);
 				interactee.MoveTo(correctGroundedPos, null, false);
 			}
 

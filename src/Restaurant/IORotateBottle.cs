@@ -1,5 +1,6 @@
 using Core.Enitites;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 namespace Restaurant
 {
@@ -61,7 +62,7 @@ namespace Restaurant
         public override void IUpdate()
         {
             base.IUpdate();
-            foreach (IEntity interactor in GetInteractors())
+            foreach (IEntity interactor in GetInteractors().DefaultIfEmpty())
             {         
                 liquidCarrier = interactor as IOLiquidCarrier;
 
@@ -76,8 +77,8 @@ namespace Restaurant
                 }
                 else
                 {
-                    // The count rises once per non-carrier interactor and resets on any carrier,
-                    // so the stream stops only after more than 50 such checks in a row.
+                    // The count rises once per non-carrier interactor, or once when nothing overlaps, and
+                    // resets on any carrier, so the stream stops only after more than 50 such checks in a row.
                     if (++counter > 50)
                     {
                         waterFall.SetActive(false);
@@ -201,8 +202,8 @@ namespace Restaurant
             {
                 for (int j = i + 1; j <= to; j++)
                 {
-                    float precL = (lidTransform.localPosition - colliders[i].transform.position).sqrMagnitude;
-                    float currL = (lidTransform.localPosition - colliders[j].transform.position).sqrMagnitude;
+                    float precL = (lidTransform.position - colliders[i].transform.position).sqrMagnitude;
+                    float currL = (lidTransform.position - colliders[j].transform.position).sqrMagnitude;
                     if (currL < precL)
                     {
                         Collider2D tmp = colliders[i];
