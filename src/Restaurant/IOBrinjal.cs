@@ -13,7 +13,7 @@ namespace Restaurant
 
 			onReleaseFilter.AddInteractors(ID_Restaurant.PLATE,
 				ID_Restaurant.STOVEPOT, ID_Restaurant.CHOPPINGPAD, ID_Restaurant.KNIFE,
-				20,
+				ID_Restaurant.MOUTH,
 				ID_Restaurant.TOMATO
 			);
 			initPos = transform.position;

@@ -19,7 +19,7 @@ namespace Restaurant
 			base.Init();
 			id = ID_Restaurant.CABBAGE;
 			onReleaseFilter.AddInteractors(ID_Restaurant.PLATE,
-				ID_Restaurant.KNIFE, ID_Restaurant.CHOPPINGPAD, 20);
+				ID_Restaurant.KNIFE, ID_Restaurant.CHOPPINGPAD, ID_Restaurant.MOUTH);
 			initPos = transform.position;
 		}
 

@@ -12,7 +12,7 @@ namespace Restaurant
 		{
 			base.Init();
 			id = ID_Restaurant.EGG;
-			onReleaseFilter.AddInteractors(ID_Restaurant.STOVEPOT, 20);
+			onReleaseFilter.AddInteractors(ID_Restaurant.STOVEPOT, ID_Restaurant.MOUTH);
 			initPos = transform.position;
 		}
 

@@ -18,7 +18,7 @@ namespace Restaurant
 		{
 			base.Init();
 			id = ID_Restaurant.FISH;
-			onReleaseFilter.AddInteractors(ID_Restaurant.KNIFE, ID_Restaurant.CHOPPINGPAD, 20, ID_Restaurant.OVEN, ID_Restaurant.FRIDGE,
+			onReleaseFilter.AddInteractors(ID_Restaurant.KNIFE, ID_Restaurant.CHOPPINGPAD, ID_Restaurant.MOUTH, ID_Restaurant.OVEN, ID_Restaurant.FRIDGE,
                 ID_Restaurant.PLATE, ID_Restaurant.STOVEPOT);
 			initPos = transform.position;
 		}

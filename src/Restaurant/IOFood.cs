@@ -23,7 +23,7 @@ namespace Restaurant
 			id = ID_Restaurant.FOOD;
 			onReleaseFilter.AddInteractors(ID_Restaurant.PLATE, 101, ID_Restaurant.STOVEPOT,
 			ID_Restaurant.KNIFE, ID_Restaurant.CHOPPINGPAD, ID_Restaurant.OVEN,
-			20, 104);
+			ID_Restaurant.MOUTH, 104);
 			// The local position and parent are kept so that original food can be regenerated
 			// where it started.
 			origPos = LocalPosition;

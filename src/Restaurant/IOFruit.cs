@@ -19,7 +19,7 @@ namespace Restaurant
 			base.Init();
 			// Fruit uses id 4; the chopping pad switches on the same literal.
 			id = 4;
-			onReleaseFilter.AddInteractors(ID_Restaurant.MIXERPOT, 20,
+			onReleaseFilter.AddInteractors(ID_Restaurant.MIXERPOT, ID_Restaurant.MOUTH,
 				ID_Restaurant.CHOPPINGPAD, ID_Restaurant.PLATE, 104);
 			initPos = transform.position;
 		}

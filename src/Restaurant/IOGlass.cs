@@ -28,7 +28,7 @@ namespace Restaurant
 				ID_Restaurant.WATER_TAP,
 				104,
 				101,
-				20);
+				ID_Restaurant.MOUTH);
 
 			groundHitClip = Resources.Load<AudioClip>("Audio/ceramic_impact");
 			fillerRenderer = transform.Find("filler").GetComponent<SpriteRenderer>();
@@ -81,7 +81,7 @@ namespace Restaurant
 
 			if (t <= 0)
 			{
-				fillerRenderer.color = new Color(0, 0, 0, 0);
+				fillerRenderer.color = emptyColor;
 			}
 			drinking = false;
 		}

@@ -20,7 +20,7 @@ namespace Restaurant
         public override void Init()
         {
             base.Init();
-            id = 135;
+            id = ID_Restaurant.SALTBOTTLE;
             onReleaseFilter.AddInteractors(new int[] { 5, 3, 7 });
             startRotation = transform.rotation;
             saltAnim =  Instantiate(Resources.Load<Animator>("Salt"));
