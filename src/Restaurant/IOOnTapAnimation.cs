@@ -40,8 +40,7 @@ namespace Restaurant {
         // public method to set tint color
         public void SetTintColor(Color color) {
             // Expects a SpriteRenderer on this same object.
-            SpriteRenderer _sp = GetComponent<SpriteRenderer>();
-            _sp.color = color;
+            GetComponent<SpriteRenderer>().color = color;
         }
     }
 }

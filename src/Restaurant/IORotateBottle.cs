@@ -151,7 +151,7 @@ namespace Restaurant
             {
                 IEntity interactor = iSystem.GetIEntityByInstanceId(collidersC[i].GetInstanceID());
 
-                if ((Object)interactor)
+                if (interactor)
                 {
                     yield return interactor;
                 }
@@ -166,7 +166,6 @@ namespace Restaurant
         void SortColliders(int count, Collider2D[] colliders)
         {
             float colliderSize = 0.07f;
-            Vector2 lidPosition = lidTransform.localPosition;
             int from = -1;
             int to = -1;
 
