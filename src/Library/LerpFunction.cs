@@ -10,7 +10,7 @@ namespace Library
 	{
 		#region Delegates
 
-		public delegate void IObjectDelegate(IObject iObjct);
+		public delegate void IObjectDelegate(IObject iObject);
 
 		#endregion
 

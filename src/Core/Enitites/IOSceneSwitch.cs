@@ -41,7 +41,7 @@ namespace Core.Enitites
                 spawnPosition.y += Random.Range(-2f, 2f);
                 parcel.Position = spawnPosition;
 
-                SetISystemRecursisvely(parcel);
+                SetISystemRecursively(parcel);
 
                 parcel.OnReleased();
             }
@@ -49,7 +49,7 @@ namespace Core.Enitites
             parcels.Clear();
         }
 
-        private void SetISystemRecursisvely(IEntity iEntity)
+        private void SetISystemRecursively(IEntity iEntity)
         {
             // Includes iEntity itself; inactive children are skipped.
             IEntity[] children = iEntity.GetComponentsInChildren<IEntity>();
